@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using renvofen.micaps3;
+
+namespace renvofen.micaps3
+{
+    public class IsolineTestFormat:TestFormatClass
+
+    {
+        public IsolineTestFormat()
+        {
+            deployPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase.ToString() + "/modual/isoline";
+            registeredName="RENVOFEN_MICAPS_ISOLINE";
+        
+        }
+        public static  string[] ToStringArray(string line)
+        {
+            // Slot 0 holds the token count as a string and tokens start at slot 1. Only the first
+            // 100 characters are scanned, so tokens never run past slot 99.
+            string[] A = new string[100];
+            int N0 = -1;
+            bool NF = false;
+            int N = 1;
+            int L1;
+            if (line.Length > 100) L1 = 100;
+            else L1 = line.Length;
+
+            for (int i = 0; i < L1; i++)
+            {
+                if ((line[i] >= '0' && line[i] <= '9') || line[i] == '.' || line[i] == '-' || ((line[i] >= 'a' && line[i] <= 'z') || (line[i] >= 'A' && line[i] <= 'Z') || line[i] > 128))
+                {
+                    if (!NF)
+                    {
+                        NF = true; N0 = i;
+                    }
+
+                }
+                else
+                {
+                    if (NF)
+                    {
+                        NF = false;
+                        A[N] = line.Substring(N0, i - N0);
+                        N++;
+                    }
+                }
+            }
+            if (line.Length > 0 && (line[line.Length - 1] >= '0' && line[line.Length - 1] <= '9'))
+            {
+                // A trailing token is flushed only when the line ends in a digit; a line ending in
+                // a letter, '.' or '-' drops its last token.
+                A[N] = line.Substring(N0, line.Length - N0); N++;
+            }
+            A[0] = Convert.ToString(N - 1);
+            return A;
+        }
+        public override string TestFormatByFileName(string filename)
+        {
+            return "no";
+        }
+
+        public string getNextLine(StreamReader  fileReader)
+        {
+            string tempLine = fileReader.ReadLine();
+            while (tempLine == null )
+            {
+                return null;
+            }
+            // Skips empty lines and returns null if the reader hits the end first.
+            while (  tempLine.Length < 1)
+            {
+                tempLine = fileReader.ReadLine();
+                if (tempLine == null) return null;
+            }
+            return tempLine;
+        
+        }
+
+        public override string TestFormatByXmlFlag(string xmlFlag)
+        {
+
+            if (xmlFlag == "RENVOFEN_MICAPS_ISOLINE") return "yes";
+
+            return "no";
+                 
+        }
+
+        public override string TestFormatByHeader(string header)
+        {
+            string Ytest = "no";
+            string[] A = ToStringArray(header);
+            if (A.Length <2)
+            {
+                Ytest = "no"; return Ytest;
+            }
+            // A count of "0" means no tokens, so A[1] would be null.
+            if (A[0] == "0") return Ytest;
+            // Matches only when the first token is the format keyword (any case) and the second
+            // token is exactly "4"; A[2] is null when the header has a single token.
+            if (A[1].Trim().ToUpper() == "DIAMOND"  && A[2] != null && A[2].Trim() == "4")
+            {
+                Ytest = "yes";
+            }
+
+            return Ytest;
+        }
+
+    }
+}
