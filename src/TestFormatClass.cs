@@ -1,5 +1,3 @@
-using System;
-
 namespace renvofen.micaps3
 {
     // Base of the format test modules: the host registers a module by registeredName, finds it
