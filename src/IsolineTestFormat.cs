@@ -45,11 +45,10 @@ namespace renvofen.micaps3
                     }
                 }
             }
-            if (line.Length > 0 && (line[line.Length - 1] >= '0' && line[line.Length - 1] <= '9'))
+            if (NF)
             {
-                // A trailing token is flushed only when the line ends in a digit; a line ending in
-                // a letter, '.' or '-' drops its last token.
-                A[N] = line.Substring(N0, line.Length - N0); N++;
+                // Flushes the token still open at the end of the scanned characters.
+                A[N] = line.Substring(N0, L1 - N0); N++;
             }
             A[0] = Convert.ToString(N - 1);
             return A;

@@ -39,6 +39,9 @@ namespace renvofen.micaps3.Tests
             string[] A = IsolineTestFormat.ToStringArray("diamond 4 -1.5 温度, 20");
             Assert.Equal(new[] { "5", "diamond", "4", "-1.5", "温度", "20" }, A[0..6]);
             Assert.Null(A[6]);
+            string[] B = IsolineTestFormat.ToStringArray("diamond 4" + new string(' ', 100) + "2026");
+            Assert.Equal(new[] { "2", "diamond", "4" }, B[0..3]);
+            Assert.Null(B[3]);
         }
 
         [Theory]
