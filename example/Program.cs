@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using renvofen.micaps3;
 
 namespace renvofen.micaps3
 {

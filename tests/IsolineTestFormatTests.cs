@@ -1,6 +1,5 @@
 using System.IO;
 using System.Text;
-using renvofen.micaps3;
 using Xunit;
 
 namespace renvofen.micaps3.Tests
