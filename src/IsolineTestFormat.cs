@@ -8,7 +8,7 @@ namespace renvofen.micaps3
     {
         public IsolineTestFormat()
         {
-            deployPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase.ToString() + "/modual/isoline";
+            deployPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "/modual/isoline";
             registeredName="RENVOFEN_MICAPS_ISOLINE";
         
         }
