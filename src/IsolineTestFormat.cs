@@ -60,7 +60,7 @@ namespace renvofen.micaps3
         public string getNextLine(StreamReader  fileReader)
         {
             string tempLine = fileReader.ReadLine();
-            while (tempLine == null )
+            if (tempLine == null )
             {
                 return null;
             }
