@@ -16,41 +16,41 @@ namespace renvofen.micaps3
         {
             // Slot 0 holds the token count as a string and tokens start at slot 1. Only the first
             // 100 characters are scanned, so tokens never run past slot 99.
-            string[] A = new string[100];
-            int N0 = -1;
-            bool NF = false;
-            int N = 1;
-            int L1;
-            if (line.Length > 100) L1 = 100;
-            else L1 = line.Length;
+            string[] tokens = new string[100];
+            int start = -1;
+            bool inToken = false;
+            int slot = 1;
+            int scanLength;
+            if (line.Length > 100) scanLength = 100;
+            else scanLength = line.Length;
 
-            for (int i = 0; i < L1; i++)
+            for (int i = 0; i < scanLength; i++)
             {
                 if ((line[i] >= '0' && line[i] <= '9') || line[i] == '.' || line[i] == '-' || ((line[i] >= 'a' && line[i] <= 'z') || (line[i] >= 'A' && line[i] <= 'Z') || line[i] > 128))
                 {
-                    if (!NF)
+                    if (!inToken)
                     {
-                        NF = true; N0 = i;
+                        inToken = true; start = i;
                     }
 
                 }
                 else
                 {
-                    if (NF)
+                    if (inToken)
                     {
-                        NF = false;
-                        A[N] = line.Substring(N0, i - N0);
-                        N++;
+                        inToken = false;
+                        tokens[slot] = line.Substring(start, i - start);
+                        slot++;
                     }
                 }
             }
-            if (NF)
+            if (inToken)
             {
                 // Flushes the token still open at the end of the scanned characters.
-                A[N] = line.Substring(N0, L1 - N0); N++;
+                tokens[slot] = line.Substring(start, scanLength - start); slot++;
             }
-            A[0] = Convert.ToString(N - 1);
-            return A;
+            tokens[0] = Convert.ToString(slot - 1);
+            return tokens;
         }
         public override string TestFormatByFileName(string filename)
         {

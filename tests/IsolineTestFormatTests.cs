@@ -35,12 +35,12 @@ namespace renvofen.micaps3.Tests
         [Fact]
         public void ToStringArrayPutsTheCountInSlotZero()
         {
-            string[] A = IsolineTestFormat.ToStringArray("diamond 4 -1.5 温度, 20");
-            Assert.Equal(new[] { "5", "diamond", "4", "-1.5", "温度", "20" }, A[0..6]);
-            Assert.Null(A[6]);
-            string[] B = IsolineTestFormat.ToStringArray("diamond 4" + new string(' ', 100) + "2026");
-            Assert.Equal(new[] { "2", "diamond", "4" }, B[0..3]);
-            Assert.Null(B[3]);
+            string[] tokens = IsolineTestFormat.ToStringArray("diamond 4 -1.5 温度, 20");
+            Assert.Equal(new[] { "5", "diamond", "4", "-1.5", "温度", "20" }, tokens[0..6]);
+            Assert.Null(tokens[6]);
+            string[] longLineTokens = IsolineTestFormat.ToStringArray("diamond 4" + new string(' ', 100) + "2026");
+            Assert.Equal(new[] { "2", "diamond", "4" }, longLineTokens[0..3]);
+            Assert.Null(longLineTokens[3]);
         }
 
         [Theory]
