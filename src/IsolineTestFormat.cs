@@ -85,22 +85,22 @@ namespace renvofen.micaps3
 
         public override string TestFormatByHeader(string header)
         {
-            string Ytest = "no";
-            string[] A = ToStringArray(header);
-            if (A.Length <2)
+            string answer = "no";
+            string[] tokens = ToStringArray(header);
+            if (tokens.Length <2)
             {
-                Ytest = "no"; return Ytest;
+                answer = "no"; return answer;
             }
-            // A count of "0" means no tokens, so A[1] would be null.
-            if (A[0] == "0") return Ytest;
+            // A count of "0" means no tokens, so tokens[1] would be null.
+            if (tokens[0] == "0") return answer;
             // Matches only when the first token is the format keyword (any case) and the second
-            // token is exactly "4"; A[2] is null when the header has a single token.
-            if (A[1].Trim().ToUpper() == "DIAMOND"  && A[2] != null && A[2].Trim() == "4")
+            // token is exactly "4"; tokens[2] is null when the header has a single token.
+            if (tokens[1].Trim().ToUpper() == "DIAMOND"  && tokens[2] != null && tokens[2].Trim() == "4")
             {
-                Ytest = "yes";
+                answer = "yes";
             }
 
-            return Ytest;
+            return answer;
         }
 
     }
